@@ -1,0 +1,164 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Photon.Pun;
+
+/// <summary>
+/// One planet's conquest state and input panel. The alien counts are static, so every instance of
+/// this class shares them.
+/// </summary>
+public class conquer16 : MonoBehaviour
+{
+
+    public static string place16;
+    public GameObject input16;
+    public GameObject textdisplay16;
+    public GameObject planettext16;
+    public GameObject requirementlvl16;
+    public static int AliensOnPlanet = 0;
+    /// <summary>
+    /// This holds the starting requirement and is not changed by the code here.
+    /// </summary>
+    public static int AliensRequiredSet = 250;
+    public static int AliensRequired = 250;
+    public bool conquered = false;
+    private GameObject conq16inp, conq16but;
+    public static bool multi = false;
+
+
+    public void numentered16()
+    {
+        place16 = input16.GetComponent<Text>().text;
+        textdisplay16.GetComponent<Text>().text = place16 + " Aliens placed";
+
+        // int.Parse throws on text that is not a whole number, so no count or score changes happen
+        // for such input.
+        int alienp = int.Parse(place16);
+
+        // The entry is rejected when the pool is empty or smaller than the amount asked for, and
+        // nothing is changed.
+        if (aliens.nbaliens < alienp || aliens.nbaliens == 0)
+        {
+            textdisplay16.GetComponent<Text>().text = "not enough aliens";
+        }
+        else
+        {
+            // This is the conquered path. It runs once the planet already holds enough, or when
+            // this entry alone covers what remains. Example: 0 on the planet, 250 required and 300
+            // placed gives 300 on the planet and 0 required.
+            if (AliensOnPlanet >= AliensRequired || alienp >= AliensRequired)
+            {
+                AliensOnPlanet += alienp;
+                if (AliensRequired < alienp)
+                {
+                    // The requirement is clamped to zero instead of going negative when more than
+                    // needed is placed.
+                    AliensRequired = 0;
+                    if (multi)
+                    {
+                        // The new total is sent with this planet's number so other players update
+                        // the same planet.
+                        playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                        playerMovement.activeRPC = true;
+                    }
+                }
+                else
+                {
+                    AliensRequired -= alienp;
+                    if (multi)
+                    {
+                        playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                        playerMovement.activeRPC = true;
+                    }
+
+                }
+                aliens.nbaliens -= alienp;
+                planettext16.GetComponent<Text>().text = "Planet Conquered";
+                requirementlvl16.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet.ToString();
+
+                // The 3000 bonus is paid only the first time. Later placements still add the
+                // per-alien points.
+                if (conquered == false)
+                {
+                    score.scorecount += 3000;
+                    conquered = true;
+                }
+            }
+            else
+            {
+
+                // This is partial progress. For example, 100 placed against 250 leaves 150
+                // required.
+                AliensOnPlanet += alienp;
+                AliensRequired -= alienp;
+                if (multi)
+                {
+                    playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                    playerMovement.activeRPC = true;
+                }
+                aliens.nbaliens -= alienp;
+                planettext16.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet.ToString();
+                requirementlvl16.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
+
+            }
+            // Each placed alien adds 5 points, so 100 aliens give 500.
+            for (int i = 0; i < alienp; i++)
+            {
+                score.scorecount += 5;
+            }
+
+        }
+
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        conq16inp = GameObject.FindWithTag("conquerinput16");
+        conq16but = GameObject.FindWithTag("conquerbutton16");
+
+        input16.SetActive(false);
+        conq16inp.SetActive(false);
+        conq16but.SetActive(false);
+        planettext16.SetActive(false);
+        requirementlvl16.SetActive(false);
+
+    }
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+            input16.SetActive(true);
+            textdisplay16.SetActive(true);
+            conq16inp.SetActive(true);
+            conq16but.SetActive(true);
+            planettext16.SetActive(true);
+            requirementlvl16.SetActive(true);
+
+            // The player is parented to the planet so it moves with the planet while landed.
+            col.transform.parent = transform;
+
+            // The requirement text is refreshed only while unconquered. Otherwise the conquered
+            // label stays.
+            if (AliensOnPlanet < AliensRequired)
+            {
+                requirementlvl16.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
+            }
+
+        }
+    }
+    private void OnTriggerExit(Collider col)
+    {
+        // This runs for any collider that leaves, without the Player tag check used on entry.
+        input16.SetActive(false);
+        textdisplay16.SetActive(false);
+        conq16inp.SetActive(false);
+        conq16but.SetActive(false);
+        planettext16.SetActive(false);
+        requirementlvl16.SetActive(false);
+        // The last placement message is cleared so it is not shown on the next landing.
+        textdisplay16.GetComponent<Text>().text = " ";
+
+        col.transform.parent = null;
+    }
+
+}

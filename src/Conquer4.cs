@@ -1,0 +1,161 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Photon.Pun;
+
+/// <summary>
+/// One planet's conquest state and input panel. The alien counts are static, so every instance of
+/// this class shares them.
+/// </summary>
+public class conquer4 : MonoBehaviour
+{
+
+    public static string place4;
+    public GameObject input4;
+    public GameObject textdisplay4;
+    public GameObject planettext4;
+    public GameObject requirementlvl4;
+    public static int AliensOnPlanet = 0;
+    /// <summary>
+    /// This holds the starting requirement and is not changed by the code here.
+    /// </summary>
+    public static int AliensRequiredSet = 150;
+    public static int AliensRequired = 150;
+    public bool conquered = false;
+    private GameObject conq4inp, conq4but;
+    public static bool multi = false;
+
+
+    public void numentered4()
+    {
+        place4 = input4.GetComponent<Text>().text;
+        textdisplay4.GetComponent<Text>().text = place4 + " Aliens placed";
+
+        // int.Parse throws on text that is not a whole number, so no count or score changes happen
+        // for such input.
+        int alienp = int.Parse(place4);
+
+        // The entry is rejected when the pool is empty or smaller than the amount asked for, and
+        // nothing is changed.
+        if (aliens.nbaliens < alienp || aliens.nbaliens == 0)
+        {
+            textdisplay4.GetComponent<Text>().text = "not enough aliens";
+        }
+        else
+        {
+            // This is the conquered path. It runs once the planet already holds enough, or when
+            // this entry alone covers what remains. Example: 0 on the planet, 150 required and 200
+            // placed gives 200 on the planet and 0 required.
+            if (AliensOnPlanet >= AliensRequired || alienp >= AliensRequired)
+            {
+                AliensOnPlanet += alienp;
+                if (AliensRequired < alienp)
+                {
+                    // The requirement is clamped to zero instead of going negative when more than
+                    // needed is placed.
+                    AliensRequired = 0;
+                    if (multi)
+                    {
+                        // The new total is sent with this planet's number so other players update
+                        // the same planet.
+                        playerMovement.ParsingcallRpc(AliensOnPlanet, 4);
+                        playerMovement.activeRPC = true;
+                    }
+                }
+                else
+                {
+                    AliensRequired -= alienp;
+                    if (multi)
+                    {
+                        playerMovement.ParsingcallRpc(AliensOnPlanet, 4);
+                        playerMovement.activeRPC = true;
+                    }
+
+                }
+                aliens.nbaliens -= alienp;
+                planettext4.GetComponent<Text>().text = "Planet Conquered";
+                requirementlvl4.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet.ToString();
+
+                // The 1000 bonus is paid only the first time. Later placements still add the
+                // per-alien points.
+                if (conquered == false)
+                {
+                    score.scorecount += 1000;
+                    conquered = true;
+                }
+            }
+            else
+            {
+                // This is partial progress. For example, 100 placed against 150 leaves 50
+                // required.
+                AliensOnPlanet += alienp;
+                AliensRequired -= alienp;
+                if (multi)
+                {
+                    playerMovement.ParsingcallRpc(AliensOnPlanet, 4);
+                    playerMovement.activeRPC = true;
+                }
+                aliens.nbaliens -= alienp;
+                planettext4.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet.ToString();
+                requirementlvl4.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
+
+            }
+            // Each placed alien adds 5 points, so 100 aliens give 500.
+            for (int i = 0; i < alienp; i++)
+            {
+                score.scorecount += 5;
+            }
+
+        }
+
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        conq4inp = GameObject.FindWithTag("conquerinput4");
+        conq4but = GameObject.FindWithTag("conquerbutton4");
+
+        input4.SetActive(false);
+        conq4inp.SetActive(false);
+        conq4but.SetActive(false);
+        planettext4.SetActive(false);
+        requirementlvl4.SetActive(false);
+
+    }
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+            input4.SetActive(true);
+            textdisplay4.SetActive(true);
+            conq4inp.SetActive(true);
+            conq4but.SetActive(true);
+            planettext4.SetActive(true);
+            requirementlvl4.SetActive(true);
+
+            // The player is parented to the planet so it moves with the planet while landed.
+            col.transform.parent = transform;
+            // The requirement text is refreshed only while unconquered. Otherwise the conquered
+            // label stays.
+            if (AliensOnPlanet < AliensRequired)
+            {
+                requirementlvl4.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
+            }
+
+        }
+    }
+    private void OnTriggerExit(Collider col)
+    {
+        // This runs for any collider that leaves, without the Player tag check used on entry.
+        input4.SetActive(false);
+        textdisplay4.SetActive(false);
+        conq4inp.SetActive(false);
+        conq4but.SetActive(false);
+        planettext4.SetActive(false);
+        requirementlvl4.SetActive(false);
+        // The last placement message is cleared so it is not shown on the next landing.
+        textdisplay4.GetComponent<Text>().text = " ";
+
+        col.transform.parent = null;
+    }
+}

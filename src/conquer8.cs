@@ -1,0 +1,163 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+
+
+/// <summary>
+/// Player-landed planet 8: shows the placement UI while the player is in its trigger and tracks
+/// aliens placed against a requirement shared by every instance.
+/// </summary>
+public class conquer8 : MonoBehaviour
+{
+    public static int AliensRequiredSet = 150;
+    /// <summary>
+    /// Static, so every conquer8 instance shares it; it can fall below zero on a later placement
+    /// smaller than what remains, since the first branch only clamps when the placement exceeds it.
+    /// </summary>
+    public static int AliensRequired = 150;
+    public static string place8;
+
+    public static int AliensOnPlanet;
+    public bool conquered = false;
+    public GameObject input8;
+    public GameObject textdisplay8;
+    public GameObject planettext8;
+    public GameObject requirementlvl8;
+
+
+    private GameObject conq8inp;
+    private GameObject conq8but;
+
+    public static bool multi = false;
+
+
+
+
+    public void numentered8()
+    {
+
+        // store number input in string to be displayed
+        place8 = (input8.GetComponent<Text>().text);
+        // Shown before parsing, so non-numeric text makes int.Parse throw after this message is
+        // already set.
+        textdisplay8.GetComponent<Text>().text = place8 + " Aliens placed";
+        // convert to int for calculation
+        int placed8 = int.Parse(place8);
+
+        // check if there are enough aliens in the castle to fulfill the required number
+        if (aliens.nbaliens < placed8 || aliens.nbaliens == 0)
+        {
+            textdisplay8.GetComponent<Text>().text = "not enough aliens";
+            return;
+        }
+
+        // conquer counter adds the input alien number to logic
+        // if that counter reaches the aliens required, the requirement drops to 0 at most; in multiplayer the alien counter is transmitted
+
+        if (AliensOnPlanet >= AliensRequired || placed8 >= AliensRequired)
+        {
+            AliensOnPlanet = AliensOnPlanet + placed8;
+            
+            if (AliensRequired < placed8)
+            {
+                // Clamped to zero: requirement 150 with 200 placed gives 0, not -50.
+                AliensRequired = 0;
+                if (multi)
+                {
+
+                    // The total on the planet is sent, not the amount placed now; 8 names this
+                    // planet.
+                    playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                    playerMovement.activeRPC = true;
+
+
+                }
+            }
+            else
+            {
+                AliensRequired = AliensRequired - placed8;
+                if (multi)
+                {
+                    playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                    playerMovement.activeRPC = true;
+                }
+            }
+            
+            aliens.nbaliens = aliens.nbaliens - placed8;
+            planettext8.GetComponent<Text>().text = "Planet Conquered";
+            requirementlvl8.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet;
+            // The 1000 bonus is per instance and paid once, though the counters are static.
+            if (conquered == false)
+            {
+                score.scorecount = score.scorecount + 1000;
+                conquered = true;
+            }
+        }
+        else
+        {
+            AliensOnPlanet = AliensOnPlanet + placed8;
+            AliensRequired = AliensRequired - placed8;
+            if (multi)
+            {
+                playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                playerMovement.activeRPC = true;
+            }
+            aliens.nbaliens = aliens.nbaliens - placed8;
+            planettext8.GetComponent<Text>().text = "Aliens on planet: " + AliensOnPlanet;
+            requirementlvl8.GetComponent<Text>().text = AliensRequired + " Aliens required";
+        }
+
+      
+        // score adds 5 points per alien put in
+        for (int i = 0; i < placed8; i++)
+        {
+            score.scorecount = score.scorecount + 5;
+        }
+    }
+    private void Start()
+    {
+        conq8inp = GameObject.FindWithTag("conquerinput8");
+        conq8but = GameObject.FindWithTag("conquerbutton8");
+        input8.SetActive(false);
+        conq8inp.SetActive(false);
+        conq8but.SetActive(false);
+        planettext8.SetActive(false);
+        requirementlvl8.SetActive(false);
+    }
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+            input8.SetActive(true);
+            textdisplay8.SetActive(true);
+            conq8inp.SetActive(true);
+            conq8but.SetActive(true);
+            planettext8.SetActive(true);
+            requirementlvl8.SetActive(true);
+            // The player is parented to the planet so it moves with it until exit.
+            col.transform.parent = gameObject.transform;
+
+            // Leaves the conquered text in place once the requirement is met.
+            if (AliensOnPlanet < AliensRequired)
+            {
+                requirementlvl8.GetComponent<Text>().text = AliensRequired + " Aliens required";
+            }
+        }
+
+
+    }
+    private void OnTriggerExit(Collider col)
+    {
+        // Runs for any collider, not only the player, and unparents whatever leaves.
+        input8.SetActive(false);
+        textdisplay8.SetActive(false);
+        conq8inp.SetActive(false);
+        conq8but.SetActive(false);
+        planettext8.SetActive(false);
+        requirementlvl8.SetActive(false);
+        textdisplay8.GetComponent<Text>().text = "";
+        col.transform.parent = null;
+    }
+
+}
