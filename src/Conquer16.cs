@@ -22,7 +22,7 @@ public class conquer16 : MonoBehaviour
     public static int AliensRequired = 250;
     public bool conquered = false;
     private GameObject conq16inp, conq16but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered16()

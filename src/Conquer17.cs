@@ -22,7 +22,7 @@ public class conquer17 : MonoBehaviour
     public static int AliensRequired = 250;
     public bool conquered = false;
     private GameObject conq17inp, conq17but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered17()

@@ -21,7 +21,7 @@ public class conquer18 : MonoBehaviour
     public static int AliensRequired = 250;
     public bool conquered = false;
     private GameObject conq18inp, conq18but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered18()

@@ -22,7 +22,7 @@ public class conquer2 : MonoBehaviour
     public static int AliensRequired = 150;
     public bool conquered = false;
     private GameObject conq2inp, conq2but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered2()

@@ -23,7 +23,7 @@ public class conquer5 : MonoBehaviour
     public static int AliensRequired = 150;
     public bool conquered = false;
     private GameObject conq5inp, conq5but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered5()

@@ -10,7 +10,7 @@ public class MultiplayerSettings : MonoBehaviour
     /// </summary>
     public static int maxPlayers = 4;
     public static int menuScene;
-    public static int MLScene;
+    public static int MLScene = 4;
     
     private void Awake()
     {

@@ -20,7 +20,7 @@ public class conquer1 : MonoBehaviour
     public bool conquered = false;
     GameObject conq1inp;
     GameObject conq1but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered1()

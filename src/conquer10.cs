@@ -20,7 +20,7 @@ public class conquer10 : MonoBehaviour
     public bool conquered = false;
     GameObject conq10inp;
     GameObject conq10but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
     public void numentered10()
     {

@@ -20,7 +20,7 @@ public class conquer11 : MonoBehaviour
     public bool conquered = false;
     GameObject conq11inp;
     GameObject conq11but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered11()

@@ -20,7 +20,7 @@ public class conquer12 : MonoBehaviour
     public bool conquered = false;
     GameObject conq12inp;
     GameObject conq12but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
     public void numentered12()
     {

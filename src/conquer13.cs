@@ -20,7 +20,7 @@ public class conquer13 : MonoBehaviour
     public bool conquered = false;
     GameObject conq13inp;
     GameObject conq13but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
     public void numentered13()
     {

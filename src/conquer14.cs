@@ -20,7 +20,7 @@ public class conquer14 : MonoBehaviour
     public bool conquered = false;
     GameObject conq14inp;
     GameObject conq14but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered14()

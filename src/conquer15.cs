@@ -20,7 +20,7 @@ public class conquer15 : MonoBehaviour
     public bool conquered = false;
     GameObject conq15inp;
     GameObject conq15but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
     public void numentered15()

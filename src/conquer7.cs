@@ -29,7 +29,7 @@ public class conquer7 : MonoBehaviour
     private GameObject conq7inp;
     private GameObject conq7but;
 
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
 

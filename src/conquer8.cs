@@ -29,7 +29,7 @@ public class conquer8 : MonoBehaviour
     private GameObject conq8inp;
     private GameObject conq8but;
 
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
 
 
 

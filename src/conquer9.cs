@@ -22,7 +22,7 @@ public class conquer9 : MonoBehaviour
     public bool conquered = false;
     private GameObject conq9inp;
     private GameObject conq9but;
-    public static bool multi = false;
+    public static bool multi => Photon_Lobby.Multi;
     /// <summary>
     /// Button handler. int.Parse accepts only integer text; anything else throws before any count
     /// changes. The text set on the next lines is replaced if the cargo check fails.

@@ -294,8 +294,8 @@ public class playerMovement : MonoBehaviour
         }
 
         PhotonPlayer.scores[i] = score;
-        // This is not a copy, so the sort below reorders PhotonPlayer.scores itself.
-        int[] scoresSorted = PhotonPlayer.scores;
+        // A copy, so the sort below leaves PhotonPlayer.scores indexed by player number.
+        int[] scoresSorted = (int[])PhotonPlayer.scores.Clone();
         
         int l = scoresSorted.Length;
 

@@ -30,9 +30,9 @@ public class speedpowerparam : MonoBehaviour
     private void OnTriggerEnter(Collider other) {
         if (other.CompareTag("Player"))
         {
-            // The boost goes to the first playermvt found in the scene, not to the touching
+            // The boost goes to the first playerMovement found in the scene, not to the touching
             // collider. Each pickup adds 100 permanently.
-            FindObjectOfType<playermvt>().mvtspeed += 100;
+            FindObjectOfType<playerMovement>().mvtspeed += 100;
             Destroy(this.gameObject);
         }
         
