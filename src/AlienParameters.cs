@@ -32,9 +32,9 @@ public class AlienParameters: MonoBehaviour {
         }
 
     private void OnTriggerEnter(Collider other) {
-        // The check runs before the +10, so a cargo of 95 becomes 105. This limit is this class's
-        // own static.
-        if (other.CompareTag("Player") && aliens.nbaliens < limit)
+        // The check runs before the +10, so a cargo of 95 becomes 105. The limit is limitpowerparam's,
+        // which each capacity pickup raises.
+        if (other.CompareTag("Player") && aliens.nbaliens < limitpowerparam.limit)
         {
             collect = true;
             aliens.nbaliens += 10;

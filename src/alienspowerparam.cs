@@ -28,11 +28,11 @@ public class alienspowerparam : MonoBehaviour
         }
 
     private void OnTriggerEnter(Collider other) {
-        // Fills the cargo to this class's own limit of 100, only when it holds less. A limit
-        // raised by limitpowerparam does not apply here.
-        if (other.CompareTag("Player") && aliens.nbaliens < limit)
+        // Fills the cargo to the limit, 100 until limitpowerparam raises it, only when it holds
+        // less.
+        if (other.CompareTag("Player") && aliens.nbaliens < limitpowerparam.limit)
         {
-            aliens.nbaliens = limit;
+            aliens.nbaliens = limitpowerparam.limit;
             Destroy(this.gameObject);
         }
     }

@@ -32,7 +32,7 @@ public class limitpowerparam : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             // Adds 10 to this static on every pickup. It keeps growing for the rest of the run,
-            // and the other scripts read their own limit fields, not this one.
+            // and every script that caps the cargo reads it.
             limit += 10;
             Destroy(this.gameObject);
         }
