@@ -152,6 +152,9 @@ public static class Scenes
         Add<PauseMenu>("PauseMenu").pauseMenuUI = Label("PausePanel", "Paused", false);
         Add<orbit>("Orbit");
         Add<orbit2>("Orbit2");
+        var timer = Add<GameTimer>("GameTimer");
+        timer.timetext = Label("timetext", "");
+        timer.endpanel = Label("endpanel", "");
     }
 
     /// <summary>Planet i: conquer1 to conquer18 by type name, with its texts and the tagged input and button.</summary>

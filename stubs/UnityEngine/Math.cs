@@ -5,6 +5,11 @@ using System.Globalization;
 
 namespace UnityEngine
 {
+    public static class Mathf
+    {
+        public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
+    }
+
     public struct Vector3
     {
         public float x, y, z;
