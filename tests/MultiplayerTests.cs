@@ -29,7 +29,7 @@ public class MultiplayerTests
         Assert.True(Photon_Lobby.Multi);
         Assert.StartsWith("Room", PhotonNetwork.CurrentRoom.Name);
         Assert.Equal((1, 4, 2), (PhotonNetwork.CurrentRoom.PlayerCount, (int)PhotonNetwork.CurrentRoom.MaxPlayers, PhotonNetwork.Rooms.Count));
-        Assert.Equal(4, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(4, World.Scene);
         Assert.Equal(1, PhotonPlayer.myNumberInRoom);
         Assert.Equal(GameSetUp.GS.spawnPoints[0].position, ship.transform.position);
         Assert.True(ship.GetComponent<PhotonView>().IsMine);
@@ -111,6 +111,25 @@ public class MultiplayerTests
     }
 
     [Fact]
+    public void Tied_players_share_the_better_position_and_a_bad_player_number_or_no_table_changes_nothing()
+    {
+        World.Load(Scenes.Alone);
+        PhotonView view = World.Ship.GetComponent<PhotonView>();
+        (PhotonPlayer.myNumberInRoom, PhotonPlayer.scores, score.scorecount) = (1, new int[5], 30);
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, 1, 30);
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, 2, 30);
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, 3, 50);
+        Assert.Equal(2, playerMovement.positionInGame);
+
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, 5, 100);
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, -1, 100);
+        Assert.Equal(new[] { 0, 30, 30, 50, 0 }, PhotonPlayer.scores);
+        PhotonPlayer.scores = null;
+        view.RPC("RPC_SynchronizedScore", RpcTarget.All, 4, 100);
+        Assert.Equal(2, playerMovement.positionInGame);
+    }
+
+    [Fact]
     public void Leaving_from_the_pause_menu_disconnects_and_goes_back_to_the_menu()
     {
         Menu();
@@ -120,7 +139,7 @@ public class MultiplayerTests
 
         Scenes.Click("PauseMenu", "LoadMenu");
         World.Frames(1);
-        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(0, World.Scene);
         Assert.False(PhotonNetwork.IsConnected || Photon_Lobby.Multi || PauseMenu.GameIsPaused);
         Assert.Empty(PhotonNetwork.Rooms);
         Assert.Equal(1f, Time.timeScale);

@@ -31,8 +31,12 @@ static class World
 
     public static bool Shown(string name) => Find(name).activeSelf;
 
-    public static int Count(string prefab) =>
-        Object.FindObjectsOfType<Collider>().Count(c => c.gameObject.name == prefab + "(Clone)");
+    public static GameObject[] Spawned(string prefab) =>
+        Object.FindObjectsOfType<Collider>().Select(c => c.gameObject).Where(go => go.name == prefab + "(Clone)").ToArray();
+
+    public static GameObject Ship => GameObject.FindWithTag("Player");
+
+    public static int Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
 
     public static T Get<T>() where T : Object => Object.FindObjectOfType<T>();
 }
