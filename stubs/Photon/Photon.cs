@@ -19,14 +19,7 @@ namespace Photon.Realtime
 
     public class TypedLobby
     {
-        public string Name;
-        public LobbyType Type;
-
-        public TypedLobby(string name, LobbyType type)
-        {
-            Name = name;
-            Type = type;
-        }
+        public TypedLobby(string name, LobbyType type) { }
     }
 
     public class RoomOptions

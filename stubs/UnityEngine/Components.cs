@@ -23,7 +23,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+        public Quaternion rotation => transform.rotation;
         public void MoveRotation(Quaternion rot) => transform.rotation = rot;
 
         // The physics step.

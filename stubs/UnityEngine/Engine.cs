@@ -64,14 +64,7 @@ namespace UnityEngine
             while (doomed.TryPeek(out Object obj, out double due) && due <= Time.now + 1e-9)
             {
                 doomed.Dequeue();
-                if (obj is GameObject go) go.Kill();
-                else if (obj is Component c && !c.destroyed)
-                {
-                    c.gameObject.components.Remove(c);
-                    c.Message("OnDisable");
-                    c.Message("OnDestroy");
-                    c.destroyed = true;
-                }
+                (obj as GameObject)?.Kill();
             }
             if (pendingScene is int index)
             {
@@ -146,12 +139,11 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now;
-        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {
@@ -206,7 +198,7 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
