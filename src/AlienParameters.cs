@@ -38,7 +38,8 @@ public class AlienParameters: MonoBehaviour {
         {
             collect = true;
             aliens.nbaliens += 10;
-            collectvoice.Play();
+            // Played apart from this object, which goes at once, so the sound is not cut off.
+            AudioSource.PlayClipAtPoint(collectvoice.clip, transform.position);
             score.scorecount += 50;
             Destroy(this.gameObject);
         }

@@ -30,13 +30,13 @@ public class conquer16 : MonoBehaviour
         place16 = input16.GetComponent<Text>().text;
         textdisplay16.GetComponent<Text>().text = place16 + " Aliens placed";
 
-        // int.Parse throws on text that is not a whole number, so no count or score changes happen
-        // for such input.
-        int alienp = int.Parse(place16);
+        // Text that is not a whole number, or a negative one, is refused below, so no count or
+        // score changes for such input.
+        bool isNumber = int.TryParse(place16, out int alienp);
 
         // The entry is rejected when the pool is empty or smaller than the amount asked for, and
         // nothing is changed.
-        if (aliens.nbaliens < alienp || aliens.nbaliens == 0)
+        if (!isNumber || alienp < 0 || aliens.nbaliens < alienp || aliens.nbaliens == 0)
         {
             textdisplay16.GetComponent<Text>().text = "not enough aliens";
         }
@@ -45,7 +45,7 @@ public class conquer16 : MonoBehaviour
             // This is the conquered path. It runs once the planet already holds enough, or when
             // this entry alone covers what remains. Example: 0 on the planet, 250 required and 300
             // placed gives 300 on the planet and 0 required.
-            if (AliensOnPlanet >= AliensRequired || alienp >= AliensRequired)
+            if (AliensRequired == 0 || alienp >= AliensRequired)
             {
                 AliensOnPlanet += alienp;
                 if (AliensRequired < alienp)
@@ -55,9 +55,9 @@ public class conquer16 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The new total is sent with this planet's number so other players update
-                        // the same planet.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                        // The amount placed is sent with this planet's number so other players
+                        // update the same planet.
+                        playerMovement.ParsingcallRpc(alienp, 16);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -66,7 +66,7 @@ public class conquer16 : MonoBehaviour
                     AliensRequired -= alienp;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                        playerMovement.ParsingcallRpc(alienp, 16);
                         playerMovement.activeRPC = true;
                     }
 
@@ -92,7 +92,7 @@ public class conquer16 : MonoBehaviour
                 AliensRequired -= alienp;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 16);
+                    playerMovement.ParsingcallRpc(alienp, 16);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= alienp;
@@ -139,7 +139,7 @@ public class conquer16 : MonoBehaviour
 
             // The requirement text is refreshed only while unconquered. Otherwise the conquered
             // label stays.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl16.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -148,7 +148,8 @@ public class conquer16 : MonoBehaviour
     }
     private void OnTriggerExit(Collider col)
     {
-        // This runs for any collider that leaves, without the Player tag check used on entry.
+        // Like entry, this reacts only to the player.
+        if (col.tag != "Player") { return; }
         input16.SetActive(false);
         textdisplay16.SetActive(false);
         conq16inp.SetActive(false);

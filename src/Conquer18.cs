@@ -29,13 +29,13 @@ public class conquer18 : MonoBehaviour
         place18 = input18.GetComponent<Text>().text;
         textdisplay18.GetComponent<Text>().text = place18 + " Aliens placed";
 
-        // int.Parse throws on text that is not a whole number, so no count or score changes happen
-        // for such input.
-        int alienp = int.Parse(place18);
+        // Text that is not a whole number, or a negative one, is refused below, so no count or
+        // score changes for such input.
+        bool isNumber = int.TryParse(place18, out int alienp);
 
         // The entry is rejected when the pool is empty or smaller than the amount asked for, and
         // nothing is changed.
-        if (aliens.nbaliens < alienp || aliens.nbaliens == 0)
+        if (!isNumber || alienp < 0 || aliens.nbaliens < alienp || aliens.nbaliens == 0)
         {
             textdisplay18.GetComponent<Text>().text = "not enough aliens";
         }
@@ -44,7 +44,7 @@ public class conquer18 : MonoBehaviour
             // This is the conquered path. It runs once the planet already holds enough, or when
             // this entry alone covers what remains. Example: 0 on the planet, 250 required and 300
             // placed gives 300 on the planet and 0 required.
-            if (AliensOnPlanet >= AliensRequired || alienp >= AliensRequired)
+            if (AliensRequired == 0 || alienp >= AliensRequired)
             {
                 AliensOnPlanet += alienp;
                 if (AliensRequired < alienp)
@@ -54,9 +54,9 @@ public class conquer18 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The new total is sent with this planet's number so other players update
-                        // the same planet.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 18);
+                        // The amount placed is sent with this planet's number so other players
+                        // update the same planet.
+                        playerMovement.ParsingcallRpc(alienp, 18);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -67,7 +67,7 @@ public class conquer18 : MonoBehaviour
                 }
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 18);
+                    playerMovement.ParsingcallRpc(alienp, 18);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= alienp;
@@ -90,7 +90,7 @@ public class conquer18 : MonoBehaviour
                 AliensRequired -= alienp;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 18);
+                    playerMovement.ParsingcallRpc(alienp, 18);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= alienp;
@@ -135,7 +135,7 @@ public class conquer18 : MonoBehaviour
             col.transform.parent = transform;
             // The requirement text is refreshed only while unconquered. Otherwise the conquered
             // label stays.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl18.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -144,7 +144,8 @@ public class conquer18 : MonoBehaviour
     }
     private void OnTriggerExit(Collider col)
     {
-        // This runs for any collider that leaves, without the Player tag check used on entry.
+        // Like entry, this reacts only to the player.
+        if (col.tag != "Player") { return; }
         input18.SetActive(false);
         textdisplay18.SetActive(false);
         conq18inp.SetActive(false);

@@ -31,13 +31,13 @@ public class conquer5 : MonoBehaviour
         place5 = input5.GetComponent<Text>().text;
         textdisplay5.GetComponent<Text>().text = place5 + " Aliens placed";
 
-        // int.Parse throws on text that is not a whole number, so no count or score changes happen
-        // for such input.
-        int alienp = int.Parse(place5);
+        // Text that is not a whole number, or a negative one, is refused below, so no count or
+        // score changes for such input.
+        bool isNumber = int.TryParse(place5, out int alienp);
 
         // The entry is rejected when the pool is empty or smaller than the amount asked for, and
         // nothing is changed.
-        if (aliens.nbaliens < alienp || aliens.nbaliens == 0)
+        if (!isNumber || alienp < 0 || aliens.nbaliens < alienp || aliens.nbaliens == 0)
         {
             textdisplay5.GetComponent<Text>().text = "not enough aliens";
         }
@@ -46,7 +46,7 @@ public class conquer5 : MonoBehaviour
             // This is the conquered path. It runs once the planet already holds enough, or when
             // this entry alone covers what remains. Example: 0 on the planet, 150 required and 200
             // placed gives 200 on the planet and 0 required.
-            if (AliensOnPlanet >= AliensRequired || alienp >= AliensRequired)
+            if (AliensRequired == 0 || alienp >= AliensRequired)
             {
                 AliensOnPlanet += alienp;
                 if (AliensRequired < alienp)
@@ -56,9 +56,9 @@ public class conquer5 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The new total is sent with this planet's number so other players update
-                        // the same planet.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 5);
+                        // The amount placed is sent with this planet's number so other players
+                        // update the same planet.
+                        playerMovement.ParsingcallRpc(alienp, 5);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -67,7 +67,7 @@ public class conquer5 : MonoBehaviour
                     AliensRequired -= alienp;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 5);
+                        playerMovement.ParsingcallRpc(alienp, 5);
                         playerMovement.activeRPC = true;
                     }
 
@@ -92,7 +92,7 @@ public class conquer5 : MonoBehaviour
                 AliensRequired -= alienp;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 5);
+                    playerMovement.ParsingcallRpc(alienp, 5);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= alienp;
@@ -138,7 +138,7 @@ public class conquer5 : MonoBehaviour
             col.transform.parent = transform;
             // The requirement text is refreshed only while unconquered. Otherwise the conquered
             // label stays.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl5.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -147,7 +147,8 @@ public class conquer5 : MonoBehaviour
     }
     private void OnTriggerExit(Collider col)
     {
-        // This runs for any collider that leaves, without the Player tag check used on entry.
+        // Like entry, this reacts only to the player.
+        if (col.tag != "Player") { return; }
         input5.SetActive(false);
         textdisplay5.SetActive(false);
         conq5inp.SetActive(false);

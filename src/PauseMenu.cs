@@ -53,12 +53,13 @@ public class PauseMenu : MonoBehaviour
 
     public void LoadMenu()
     {
-        // Time scale must be reset before leaving, otherwise the menu scene would load still
-        // frozen.
+        // Time scale and the pause flag must be reset before leaving, otherwise the menu scene
+        // would load still frozen and the next game's first Escape would resume instead of pause.
         if (!Photon_Lobby.Multi)
         {
             
             Time.timeScale = 1f;
+            GameIsPaused = false;
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex - 1);
         }
         else

@@ -26,8 +26,10 @@ public class Photon_Lobby : MonoBehaviourPunCallbacks
     // Start is called before the first frame update
     void Start()
     {
-        // Every start of the lobby erases all saved PlayerPrefs.
+        // Every start of the lobby erases all saved PlayerPrefs but the mute setting.
+        int muted = PlayerPrefs.GetInt("MUTED");
         PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("MUTED", muted);
         Debug.Log("Connecting to Photon Network");
         PhotonNetwork.ConnectUsingSettings();
     }

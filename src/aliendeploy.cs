@@ -29,8 +29,8 @@ public class aliendeploy : MonoBehaviour
         textdisplay.GetComponent<Text>().text = deploy + " Aliens deployed";
         
         // The zero test also rejects deploying 0 from an empty cargo. A request equal to the cargo
-        // is allowed and empties it.
-        if (aliens.nbaliens < int.Parse(deploy)||(aliens.nbaliens == 0))
+        // is allowed and empties it. Text that is not a whole number, or a negative one, is refused.
+        if (!int.TryParse(deploy, out int amount) || amount < 0 || aliens.nbaliens < amount ||(aliens.nbaliens == 0))
         {
             textdisplay.GetComponent<Text>().text = "not enough aliens";
             return;

@@ -25,18 +25,18 @@ public class conquer1 : MonoBehaviour
 
     public void numentered1()
     {
-        // int.Parse throws on empty or non-numeric text, so the input must hold digits only.
+        // Text that is not a whole number, or a negative one, is refused like a lack of aliens.
         place1 = input1.GetComponent<Text>().text;
         textdisplay1.GetComponent<Text>().text = place1 + " Aliens placed";
-        int _nbplace1 = int.Parse(place1);
+        bool isNumber = int.TryParse(place1, out int _nbplace1);
         // A player with zero aliens is always refused, even when placing 0.
-        if ((aliens.nbaliens < _nbplace1) || (aliens.nbaliens == 0))
+        if (!isNumber || (_nbplace1 < 0) || (aliens.nbaliens < _nbplace1) || (aliens.nbaliens == 0))
         { textdisplay1.GetComponent<Text>().text = "not enough aliens"; }
         else 
         {
             // Reached once the planet is already conquered or this placement alone covers what is
             // still required.
-            if (AliensOnPlanet >= AliensRequired || _nbplace1 >= AliensRequired)
+            if (AliensRequired == 0 || _nbplace1 >= AliensRequired)
             {
                 AliensOnPlanet += _nbplace1;
                 // Placing more than required sets the requirement to 0 so it never goes negative.
@@ -45,9 +45,9 @@ public class conquer1 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The total on the planet and the planet number 1 are passed on whenever
+                        // The amount placed and the planet number 1 are passed on whenever
                         // multiplayer is active.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 1);
+                        playerMovement.ParsingcallRpc(_nbplace1, 1);
                         playerMovement.activeRPC = true;
                     }
 
@@ -57,7 +57,7 @@ public class conquer1 : MonoBehaviour
                     AliensRequired -= _nbplace1;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 1);
+                        playerMovement.ParsingcallRpc(_nbplace1, 1);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -80,7 +80,7 @@ public class conquer1 : MonoBehaviour
                 AliensRequired -= _nbplace1;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 1);
+                    playerMovement.ParsingcallRpc(_nbplace1, 1);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= _nbplace1;
@@ -123,7 +123,7 @@ public class conquer1 : MonoBehaviour
             col.transform.parent = this.transform;
 
             // Once conquered, the requirement text keeps showing the alien count instead.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl1.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -131,10 +131,11 @@ public class conquer1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Reacts to any collider leaving, not only the player, and detaches it.
+    /// Reacts only to the player leaving, as on entry, and detaches it.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input1.SetActive(false);
         textdisplay1.SetActive(false);
         conq1inp.SetActive(false);

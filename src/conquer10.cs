@@ -26,16 +26,16 @@ public class conquer10 : MonoBehaviour
     {
         place10 = input10.GetComponent<Text>().text;
         textdisplay10.GetComponent<Text>().text = place10 + " Aliens placed";
-        // int.Parse throws on empty or non-numeric text, so the input must hold digits only.
-        int _nbplace10 = int.Parse(place10);
+        // Text that is not a whole number, or a negative one, is refused like a lack of aliens.
+        bool isNumber = int.TryParse(place10, out int _nbplace10);
         // A player with zero aliens is always refused, even when placing 0.
-        if ((aliens.nbaliens < _nbplace10) || (aliens.nbaliens == 0))
+        if (!isNumber || (_nbplace10 < 0) || (aliens.nbaliens < _nbplace10) || (aliens.nbaliens == 0))
         { textdisplay10.GetComponent<Text>().text = "not enough aliens"; }
         else
         {
             // Reached once the planet is already conquered or this placement alone covers what is
             // still required.
-            if (AliensOnPlanet >= AliensRequired || _nbplace10 >= AliensRequired)
+            if (AliensRequired == 0 || _nbplace10 >= AliensRequired)
             {
                 AliensOnPlanet += _nbplace10;
                 // Placing more than required sets the requirement to 0 so it never goes negative.
@@ -44,9 +44,9 @@ public class conquer10 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The total on the planet and the planet number 10 are passed on in
+                        // The amount placed and the planet number 10 are passed on in
                         // multiplayer.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 10);
+                        playerMovement.ParsingcallRpc(_nbplace10, 10);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -55,7 +55,7 @@ public class conquer10 : MonoBehaviour
                     AliensRequired -= _nbplace10;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 10);
+                        playerMovement.ParsingcallRpc(_nbplace10, 10);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -77,7 +77,7 @@ public class conquer10 : MonoBehaviour
                 AliensRequired -= _nbplace10;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 10);
+                    playerMovement.ParsingcallRpc(_nbplace10, 10);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= _nbplace10;
@@ -117,7 +117,7 @@ public class conquer10 : MonoBehaviour
             col.transform.parent = this.transform;
 
             // Once conquered, the requirement text keeps showing the alien count instead.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl10.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -125,10 +125,11 @@ public class conquer10 : MonoBehaviour
     }
 
     /// <summary>
-    /// Reacts to any collider leaving, not only the player, and detaches it.
+    /// Reacts only to the player leaving, as on entry, and detaches it.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input10.SetActive(false);
         textdisplay10.SetActive(false);
         conq10inp.SetActive(false);

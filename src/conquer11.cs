@@ -27,16 +27,16 @@ public class conquer11 : MonoBehaviour
     {
         place11 = input11.GetComponent<Text>().text;
         textdisplay11.GetComponent<Text>().text = place11 + " Aliens placed";
-        // int.Parse throws on empty or non-numeric text, so the input must hold digits only.
-        int _nbplace11 = int.Parse(place11);
+        // Text that is not a whole number, or a negative one, is refused like a lack of aliens.
+        bool isNumber = int.TryParse(place11, out int _nbplace11);
         // A player with zero aliens is always refused, even when placing 0.
-        if ((aliens.nbaliens < _nbplace11) || (aliens.nbaliens == 0))
+        if (!isNumber || (_nbplace11 < 0) || (aliens.nbaliens < _nbplace11) || (aliens.nbaliens == 0))
         { textdisplay11.GetComponent<Text>().text = "not enough aliens"; }
         else
         {
             // Reached once the planet is already conquered or this placement alone covers what is
             // still required.
-            if (AliensOnPlanet >= AliensRequired || _nbplace11 >= AliensRequired)
+            if (AliensRequired == 0 || _nbplace11 >= AliensRequired)
             {
                 AliensOnPlanet += _nbplace11;
                 // Placing more than required sets the requirement to 0 so it never goes negative.
@@ -45,9 +45,9 @@ public class conquer11 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The total on the planet and the planet number 11 are passed on in
+                        // The amount placed and the planet number 11 are passed on in
                         // multiplayer.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 11);
+                        playerMovement.ParsingcallRpc(_nbplace11, 11);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -56,7 +56,7 @@ public class conquer11 : MonoBehaviour
                     AliensRequired -= _nbplace11;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 11);
+                        playerMovement.ParsingcallRpc(_nbplace11, 11);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -78,7 +78,7 @@ public class conquer11 : MonoBehaviour
                 AliensRequired -= _nbplace11;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 11);
+                    playerMovement.ParsingcallRpc(_nbplace11, 11);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= _nbplace11;
@@ -118,7 +118,7 @@ public class conquer11 : MonoBehaviour
             col.transform.parent = this.transform;
 
             // Once conquered, the requirement text keeps showing the alien count instead.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl11.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -126,10 +126,11 @@ public class conquer11 : MonoBehaviour
     }
 
     /// <summary>
-    /// Reacts to any collider leaving, not only the player, and detaches it.
+    /// Reacts only to the player leaving, as on entry, and detaches it.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input11.SetActive(false);
         textdisplay11.SetActive(false);
         conq11inp.SetActive(false);

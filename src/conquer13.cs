@@ -26,16 +26,16 @@ public class conquer13 : MonoBehaviour
     {
         place13 = input13.GetComponent<Text>().text;
         textdisplay13.GetComponent<Text>().text = place13 + " Aliens placed";
-        // int.Parse throws on empty or non-numeric text, so the input must hold digits only.
-        int _nbplace13 = int.Parse(place13);
+        // Text that is not a whole number, or a negative one, is refused like a lack of aliens.
+        bool isNumber = int.TryParse(place13, out int _nbplace13);
         // A player with zero aliens is always refused, even when placing 0.
-        if ((aliens.nbaliens < _nbplace13) || (aliens.nbaliens == 0))
+        if (!isNumber || (_nbplace13 < 0) || (aliens.nbaliens < _nbplace13) || (aliens.nbaliens == 0))
         { textdisplay13.GetComponent<Text>().text = "not enough aliens"; }
         else
         {
             // Reached once the planet is already conquered or this placement alone covers what is
             // still required.
-            if (AliensOnPlanet >= AliensRequired || _nbplace13 >= AliensRequired)
+            if (AliensRequired == 0 || _nbplace13 >= AliensRequired)
             {
                 AliensOnPlanet += _nbplace13;
                 // Placing more than required sets the requirement to 0 so it never goes negative.
@@ -44,9 +44,9 @@ public class conquer13 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The total on the planet and the planet number 13 are passed on in
+                        // The amount placed and the planet number 13 are passed on in
                         // multiplayer.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 13);
+                        playerMovement.ParsingcallRpc(_nbplace13, 13);
                         playerMovement.activeRPC = true;
                     }
                     
@@ -56,7 +56,7 @@ public class conquer13 : MonoBehaviour
                     AliensRequired -= _nbplace13;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 13);
+                        playerMovement.ParsingcallRpc(_nbplace13, 13);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -78,7 +78,7 @@ public class conquer13 : MonoBehaviour
                 AliensRequired -= _nbplace13;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 13);
+                    playerMovement.ParsingcallRpc(_nbplace13, 13);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= _nbplace13;
@@ -118,7 +118,7 @@ public class conquer13 : MonoBehaviour
             col.transform.parent = this.transform;
 
             // Once conquered, the requirement text keeps showing the alien count instead.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl13.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -126,10 +126,11 @@ public class conquer13 : MonoBehaviour
     }
 
     /// <summary>
-    /// Reacts to any collider leaving, not only the player, and detaches it.
+    /// Reacts only to the player leaving, as on entry, and detaches it.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input13.SetActive(false);
         textdisplay13.SetActive(false);
         conq13inp.SetActive(false);

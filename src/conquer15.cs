@@ -27,16 +27,16 @@ public class conquer15 : MonoBehaviour
     {
         place15 = input15.GetComponent<Text>().text;
         textdisplay15.GetComponent<Text>().text = place15 + " Aliens placed";
-        // int.Parse throws on empty or non-numeric text, so the input must hold digits only.
-        int _nbplace15 = int.Parse(place15);
+        // Text that is not a whole number, or a negative one, is refused like a lack of aliens.
+        bool isNumber = int.TryParse(place15, out int _nbplace15);
         // A player with zero aliens is always refused, even when placing 0.
-        if ((aliens.nbaliens < _nbplace15) || (aliens.nbaliens == 0))
+        if (!isNumber || (_nbplace15 < 0) || (aliens.nbaliens < _nbplace15) || (aliens.nbaliens == 0))
         { textdisplay15.GetComponent<Text>().text = "not enough aliens"; }
         else
         {
             // Reached once the planet is already conquered or this placement alone covers what is
             // still required.
-            if (AliensOnPlanet >= AliensRequired || _nbplace15 >= AliensRequired)
+            if (AliensRequired == 0 || _nbplace15 >= AliensRequired)
             {
                 AliensOnPlanet += _nbplace15;
                 // Placing more than required sets the requirement to 0 so it never goes negative.
@@ -45,9 +45,9 @@ public class conquer15 : MonoBehaviour
                     AliensRequired = 0;
                     if (multi)
                     {
-                        // The total on the planet and the planet number 15 are passed on in
+                        // The amount placed and the planet number 15 are passed on in
                         // multiplayer.
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 15);
+                        playerMovement.ParsingcallRpc(_nbplace15, 15);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -56,7 +56,7 @@ public class conquer15 : MonoBehaviour
                     AliensRequired -= _nbplace15;
                     if (multi)
                     {
-                        playerMovement.ParsingcallRpc(AliensOnPlanet, 15);
+                        playerMovement.ParsingcallRpc(_nbplace15, 15);
                         playerMovement.activeRPC = true;
                     }
                 }
@@ -78,7 +78,7 @@ public class conquer15 : MonoBehaviour
                 AliensRequired -= _nbplace15;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 15);
+                    playerMovement.ParsingcallRpc(_nbplace15, 15);
                     playerMovement.activeRPC = true;
                 }
                 aliens.nbaliens -= _nbplace15;
@@ -118,7 +118,7 @@ public class conquer15 : MonoBehaviour
             col.transform.parent = this.transform;
 
             // Once conquered, the requirement text keeps showing the alien count instead.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl15.GetComponent<Text>().text = AliensRequired.ToString() + " Aliens required";
             }
@@ -126,10 +126,11 @@ public class conquer15 : MonoBehaviour
     }
 
     /// <summary>
-    /// Reacts to any collider leaving, not only the player, and detaches it.
+    /// Reacts only to the player leaving, as on entry, and detaches it.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input15.SetActive(false);
         textdisplay15.SetActive(false);
         conq15inp.SetActive(false);

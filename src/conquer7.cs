@@ -39,14 +39,14 @@ public class conquer7 : MonoBehaviour
 
         // store number input in string to be displayed
         place7 = (input7.GetComponent<Text>().text);
-        // Shown before parsing, so non-numeric text makes int.Parse throw after this message is
-        // already set.
+        // Shown before parsing; text that is not a whole number, or a negative one, gets the
+        // refusal below instead.
         textdisplay7.GetComponent<Text>().text = place7 + " Aliens placed";
         // convert to int for calculation
-        int placed7 = int.Parse(place7);
+        bool isNumber = int.TryParse(place7, out int placed7);
 
         // check if there are enough aliens in the castle to fulfill the required number
-        if (aliens.nbaliens < placed7 || aliens.nbaliens == 0)
+        if (!isNumber || placed7 < 0 || aliens.nbaliens < placed7 || aliens.nbaliens == 0)
         {
             textdisplay7.GetComponent<Text>().text = "not enough aliens";
             return;
@@ -55,7 +55,7 @@ public class conquer7 : MonoBehaviour
         // conquer counter adds the input alien number to logic
         // if that counter reaches the aliens required, the requirement drops to 0 at most; in multiplayer the alien counter is transmitted
 
-        if (AliensOnPlanet >= AliensRequired || placed7 >= AliensRequired)
+        if (AliensRequired == 0 || placed7 >= AliensRequired)
         {
             AliensOnPlanet = AliensOnPlanet + placed7;
             
@@ -65,9 +65,9 @@ public class conquer7 : MonoBehaviour
                 AliensRequired = 0;
                 if (multi)
                 {
-                    // The total on the planet is sent, not the amount placed now; 7 names this
+                    // The amount placed now is sent, not the total on the planet; 7 names this
                     // planet.
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 7);
+                    playerMovement.ParsingcallRpc(placed7, 7);
                     playerMovement.activeRPC = true;
                 }
             }
@@ -76,7 +76,7 @@ public class conquer7 : MonoBehaviour
                 AliensRequired = AliensRequired - placed7;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 7);
+                    playerMovement.ParsingcallRpc(placed7, 7);
                     playerMovement.activeRPC = true;
                 }
             }
@@ -98,7 +98,7 @@ public class conquer7 : MonoBehaviour
 
             if (multi)
             {
-                playerMovement.ParsingcallRpc(AliensOnPlanet, 7);
+                playerMovement.ParsingcallRpc(placed7, 7);
                 playerMovement.activeRPC = true;
             }
 
@@ -138,7 +138,7 @@ public class conquer7 : MonoBehaviour
             col.transform.parent = gameObject.transform;
 
             // Leaves the conquered text in place once the requirement is met.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl7.GetComponent<Text>().text = AliensRequired + " Aliens required";
             }
@@ -148,7 +148,8 @@ public class conquer7 : MonoBehaviour
     }
     private void OnTriggerExit(Collider col)
     {
-        // Runs for any collider, not only the player, and unparents whatever leaves.
+        // Only the player leaving, as on entry, hides the UI and is unparented.
+        if (col.tag != "Player") { return; }
         input7.SetActive(false);
         textdisplay7.SetActive(false);
         conq7inp.SetActive(false);

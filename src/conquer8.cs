@@ -39,14 +39,14 @@ public class conquer8 : MonoBehaviour
 
         // store number input in string to be displayed
         place8 = (input8.GetComponent<Text>().text);
-        // Shown before parsing, so non-numeric text makes int.Parse throw after this message is
-        // already set.
+        // Shown before parsing; text that is not a whole number, or a negative one, gets the
+        // refusal below instead.
         textdisplay8.GetComponent<Text>().text = place8 + " Aliens placed";
         // convert to int for calculation
-        int placed8 = int.Parse(place8);
+        bool isNumber = int.TryParse(place8, out int placed8);
 
         // check if there are enough aliens in the castle to fulfill the required number
-        if (aliens.nbaliens < placed8 || aliens.nbaliens == 0)
+        if (!isNumber || placed8 < 0 || aliens.nbaliens < placed8 || aliens.nbaliens == 0)
         {
             textdisplay8.GetComponent<Text>().text = "not enough aliens";
             return;
@@ -55,7 +55,7 @@ public class conquer8 : MonoBehaviour
         // conquer counter adds the input alien number to logic
         // if that counter reaches the aliens required, the requirement drops to 0 at most; in multiplayer the alien counter is transmitted
 
-        if (AliensOnPlanet >= AliensRequired || placed8 >= AliensRequired)
+        if (AliensRequired == 0 || placed8 >= AliensRequired)
         {
             AliensOnPlanet = AliensOnPlanet + placed8;
             
@@ -66,9 +66,9 @@ public class conquer8 : MonoBehaviour
                 if (multi)
                 {
 
-                    // The total on the planet is sent, not the amount placed now; 8 names this
+                    // The amount placed now is sent, not the total on the planet; 8 names this
                     // planet.
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                    playerMovement.ParsingcallRpc(placed8, 8);
                     playerMovement.activeRPC = true;
 
 
@@ -79,7 +79,7 @@ public class conquer8 : MonoBehaviour
                 AliensRequired = AliensRequired - placed8;
                 if (multi)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                    playerMovement.ParsingcallRpc(placed8, 8);
                     playerMovement.activeRPC = true;
                 }
             }
@@ -100,7 +100,7 @@ public class conquer8 : MonoBehaviour
             AliensRequired = AliensRequired - placed8;
             if (multi)
             {
-                playerMovement.ParsingcallRpc(AliensOnPlanet, 8);
+                playerMovement.ParsingcallRpc(placed8, 8);
                 playerMovement.activeRPC = true;
             }
             aliens.nbaliens = aliens.nbaliens - placed8;
@@ -139,7 +139,7 @@ public class conquer8 : MonoBehaviour
             col.transform.parent = gameObject.transform;
 
             // Leaves the conquered text in place once the requirement is met.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl8.GetComponent<Text>().text = AliensRequired + " Aliens required";
             }
@@ -149,7 +149,8 @@ public class conquer8 : MonoBehaviour
     }
     private void OnTriggerExit(Collider col)
     {
-        // Runs for any collider, not only the player, and unparents whatever leaves.
+        // Only the player leaving, as on entry, hides the UI and is unparented.
+        if (col.tag != "Player") { return; }
         input8.SetActive(false);
         textdisplay8.SetActive(false);
         conq8inp.SetActive(false);

@@ -24,16 +24,16 @@ public class conquer9 : MonoBehaviour
     private GameObject conq9but;
     public static bool multi => Photon_Lobby.Multi;
     /// <summary>
-    /// Button handler. int.Parse accepts only integer text; anything else throws before any count
-    /// changes. The text set on the next lines is replaced if the cargo check fails.
+    /// Button handler. Text that is not a whole number, or a negative one, is refused before any
+    /// count changes. The text set on the next lines is replaced if the check fails.
     /// </summary>
     public void numentered9()
     {
         place9 = input9.GetComponent<Text>().text;
         textdisplay9.GetComponent<Text>().text = place9 + " Aliens placed";
-        int aliensToPlace = int.Parse(place9);
+        bool isNumber = int.TryParse(place9, out int aliensToPlace);
         // The zero test also rejects a placement of 0 when the cargo is empty.
-        if (aliens.nbaliens < aliensToPlace || (aliens.nbaliens == 0))
+        if (!isNumber || aliensToPlace < 0 || aliens.nbaliens < aliensToPlace || (aliens.nbaliens == 0))
         {
             textdisplay9.GetComponent<Text>().text = "not enough aliens";
             return;
@@ -41,7 +41,7 @@ public class conquer9 : MonoBehaviour
 
         // This is the conquest branch. It runs when the requirement was already met, or when this
         // placement alone reaches it.
-        if (AliensOnPlanet >= AliensRequired || aliensToPlace >= AliensRequired)
+        if (AliensRequired == 0 || aliensToPlace >= AliensRequired)
         {
             AliensOnPlanet += aliensToPlace;
             // The requirement is clamped to 0 instead of going negative. For example, with 200
@@ -51,8 +51,8 @@ public class conquer9 : MonoBehaviour
                 AliensRequired = 0;
                 if (multi == true)
                 {
-                    // Sends the running planet total tagged with planet number 9.
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 9);
+                    // Sends the amount placed tagged with planet number 9.
+                    playerMovement.ParsingcallRpc(aliensToPlace, 9);
                     playerMovement.activeRPC = true;
                 }
             }
@@ -62,7 +62,7 @@ public class conquer9 : MonoBehaviour
 
                 if (multi == true)
                 {
-                    playerMovement.ParsingcallRpc(AliensOnPlanet, 9);
+                    playerMovement.ParsingcallRpc(aliensToPlace, 9);
                     playerMovement.activeRPC = true;
                 }
             }
@@ -85,7 +85,7 @@ public class conquer9 : MonoBehaviour
             AliensRequired = AliensRequired - aliensToPlace;
             if (multi == true)
             {
-                playerMovement.ParsingcallRpc(AliensOnPlanet, 9);
+                playerMovement.ParsingcallRpc(aliensToPlace, 9);
                 playerMovement.activeRPC = true;
             }
             aliens.nbaliens -= aliensToPlace;
@@ -136,7 +136,7 @@ public class conquer9 : MonoBehaviour
             col.transform.parent = transform;
 
             // Once the requirement is met, the text set at conquest is kept.
-            if (AliensOnPlanet < AliensRequired)
+            if (AliensRequired > 0)
             {
                 requirementlvl9.GetComponent<Text>().text = AliensRequired + " Aliens required";
             }
@@ -146,10 +146,11 @@ public class conquer9 : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike entry, exit checks no tag, so any collider leaving hides the UI and is unparented.
+    /// Like entry, only the ship leaving hides the UI and is unparented.
     /// </summary>
     void OnTriggerExit(Collider col)
     {
+        if (col.tag != "Player") { return; }
         input9.SetActive(false);
         textdisplay9.SetActive(false);
 

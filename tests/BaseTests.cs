@@ -21,5 +21,10 @@ public class BaseTests
         Scenes.Click("aliendeploy", "numentered");
         Assert.Equal("not enough aliens", World.Text("deploydisplay"));
         Assert.Equal((20, 30), (aliens.nbaliens, aliendeploy.AliensInBase));
+
+        Scenes.Type("deployinput", "-20");
+        Scenes.Click("aliendeploy", "numentered");
+        Assert.Equal("not enough aliens", World.Text("deploydisplay"));
+        Assert.Equal((20, 30), (aliens.nbaliens, aliendeploy.AliensInBase));
     }
 }

@@ -84,14 +84,14 @@ public class MultiplayerTests
         Scenes.Click("conquer2", "numentered2");
         Assert.Equal(110, conquer2.AliensRequired);
         World.Frames(1);
-        // The copy adds the planet's new total; here one process holds both players' statics.
+        // The copy adds the amount placed; here one process holds both players' statics.
         Assert.Equal(110 + 40, conquer2.AliensRequired);
 
         Scenes.Type("input2", "160");
         Scenes.Click("conquer2", "numentered2");
         Assert.Equal(0, conquer2.AliensRequired);
         World.Frames(1);
-        Assert.Equal(150 + 200, conquer2.AliensRequired);
+        Assert.Equal(150 + 160, conquer2.AliensRequired);
     }
 
     [Fact]

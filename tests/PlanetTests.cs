@@ -76,20 +76,37 @@ public class PlanetTests
         World.Load(Scenes.Alone);
         Field(planet, "AliensOnPlanet").SetValue(null, 0);
         Field(planet, "AliensRequired").SetValue(null, Field(planet, "AliensRequiredSet").GetValue(null));
-        (aliens.nbaliens, score.scorecount) = (required, 0);
+        (aliens.nbaliens, score.scorecount) = (required + 5, 0);
         Scenes.Touch("Planet" + planet);
+        void Place(int count)
+        {
+            Scenes.Type("input" + planet, count.ToString());
+            Scenes.Click("conquer" + planet, "numentered" + planet);
+        }
 
-        Scenes.Type("input" + planet, "10");
-        Scenes.Click("conquer" + planet, "numentered" + planet);
+        Place(-10);
+        Assert.Equal("not enough aliens", World.Text("textdisplay" + planet));
+        Assert.Equal((required + 5, 0, required), (aliens.nbaliens, score.scorecount, (int)Field(planet, "AliensRequired").GetValue(null)));
+
+        Place(10);
         Assert.Equal("Aliens on planet: 10", World.Text("planettext" + planet));
         Assert.Equal(required - 10 + " Aliens required", World.Text("requirementlvl" + planet));
         Assert.Equal(50, score.scorecount);
 
-        Scenes.Type("input" + planet, (required - 10).ToString());
-        Scenes.Click("conquer" + planet, "numentered" + planet);
+        // More on the planet than still required is not yet a conquest.
+        Place(required - 20);
+        Scenes.Touch("Planet" + planet, false);
+        World.Ship.GetComponent<PhotonView>().RPC("RPC_SyncronisedAliens", RpcTarget.All, 5, planet);
+        Scenes.Touch("Planet" + planet);
+        Assert.Equal("15 Aliens required", World.Text("requirementlvl" + planet));
+        Place(1);
+        Assert.Equal("Aliens on planet: " + (required - 9), World.Text("planettext" + planet));
+        Assert.Equal("14 Aliens required", World.Text("requirementlvl" + planet));
+
+        Place(14);
         Assert.Equal("Planet Conquered", World.Text("planettext" + planet));
-        Assert.Equal("Aliens on planet: " + required, World.Text("requirementlvl" + planet));
-        Assert.Equal((0, 0, bonus + 5 * required), ((int)Field(planet, "AliensRequired").GetValue(null), aliens.nbaliens, score.scorecount));
+        Assert.Equal("Aliens on planet: " + (required + 5), World.Text("requirementlvl" + planet));
+        Assert.Equal((0, 0, bonus + 5 * (required + 5)), ((int)Field(planet, "AliensRequired").GetValue(null), aliens.nbaliens, score.scorecount));
     }
 
     [Theory]
@@ -112,7 +129,7 @@ public class PlanetTests
     [InlineData(17)]
     [InlineData(18)]
     [InlineData(19)]
-    public void A_placement_from_another_player_refills_an_emptied_requirement_then_adds_its_total(int planet)
+    public void A_placement_from_another_player_refills_an_emptied_requirement_then_adds_the_amount_placed(int planet)
     {
         World.Load(Scenes.Alone);
         PhotonView view = World.Ship.GetComponent<PhotonView>();
@@ -125,13 +142,14 @@ public class PlanetTests
     }
 
     [Fact]
-    public void A_placement_that_is_not_a_number_changes_no_count()
+    public void A_placement_that_is_not_a_number_is_refused_and_changes_no_count()
     {
         World.Load(Scenes.Alone);
         (conquer1.AliensOnPlanet, conquer1.AliensRequired, aliens.nbaliens, score.scorecount) = (0, 150, 100, 0);
         Scenes.Touch("Planet1");
         Scenes.Type("input1", "ten");
-        Assert.Throws<FormatException>(() => World.Get<conquer1>().numentered1());
+        World.Get<conquer1>().numentered1();
+        Assert.Equal("not enough aliens", World.Text("textdisplay1"));
         Assert.Equal((0, 150, 100, 0), (conquer1.AliensOnPlanet, conquer1.AliensRequired, aliens.nbaliens, score.scorecount));
     }
 }

@@ -36,8 +36,11 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public void Play() { }
+        public AudioClip clip;
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
     }
+
+    public class AudioClip : Object { }
 
     public static class AudioListener
     {
