@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Reflection;
 using Photon.Pun;
@@ -129,7 +128,7 @@ public class PlanetTests
     [InlineData(17)]
     [InlineData(18)]
     [InlineData(19)]
-    public void A_placement_from_another_player_refills_an_emptied_requirement_then_adds_the_amount_placed(int planet)
+    public void A_placement_from_another_player_refills_an_emptied_requirement_then_adds_its_total(int planet)
     {
         World.Load(Scenes.Alone);
         PhotonView view = World.Ship.GetComponent<PhotonView>();
