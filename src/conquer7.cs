@@ -12,8 +12,8 @@ public class conquer7 : MonoBehaviour
 {
     public static int AliensRequiredSet = 150;
     /// <summary>
-    /// Static, so every conquer7 instance shares it; it can fall below zero on a later placement
-    /// smaller than what remains, since the first branch only clamps when the placement exceeds it.
+    /// Static, so every conquer7 instance shares it; a placement smaller than what remains takes
+    /// the second branch, so it stays at zero or above.
     /// </summary>
     public static int AliensRequired = 150;
     public static string place7;
