@@ -13,12 +13,13 @@ public class GameTimer : MonoBehaviour
 
     void Start()
     {
-        // FiveMin sets m and n, FifteenMin n alone, and tenMin, the default, neither.
-        if (MainMenu.m && MainMenu.n)
+        // FiveMin sets fiveMinutes and notTenMinutes, FifteenMin notTenMinutes alone, and tenMin,
+        // the default, neither.
+        if (MainMenu.fiveMinutes && MainMenu.notTenMinutes)
         {
             timeleft = 300f;
         }
-        else if (MainMenu.n)
+        else if (MainMenu.notTenMinutes)
         {
             timeleft = 900f;
         }

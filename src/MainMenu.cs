@@ -9,11 +9,11 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public static bool Keyboard = true;
     /// <summary>
-    /// FiveMin, tenMin and FifteenMin write m and n as the pairs true/true, false/false and
-    /// false/true.
+    /// FiveMin, tenMin and FifteenMin write fiveMinutes and notTenMinutes as the pairs true/true,
+    /// false/false and false/true.
     /// </summary>
-    public static bool m = false;
-    public static bool n = false;
+    public static bool fiveMinutes = false;
+    public static bool notTenMinutes = false;
     /// <summary>
     /// Every scene jump here is relative to the active scene's build index, so reordering scenes in
     /// the build settings changes where each button leads.
@@ -74,18 +74,18 @@ public class MainMenu : MonoBehaviour
 
     public void FiveMin()
     {
-        m = true;
-        n = true;
+        fiveMinutes = true;
+        notTenMinutes = true;
     }
     public void tenMin()
     {
-        m = false;
-        n = false;
+        fiveMinutes = false;
+        notTenMinutes = false;
     }
 
     public void FifteenMin()
     {
-        m = false;
-        n = true;
+        fiveMinutes = false;
+        notTenMinutes = true;
     }
 }

@@ -31,7 +31,7 @@ public class TimerTests
     [Fact]
     public void With_no_length_chosen_the_game_lasts_ten_minutes()
     {
-        (MainMenu.m, MainMenu.n) = (false, false);
+        (MainMenu.fiveMinutes, MainMenu.notTenMinutes) = (false, false);
         World.Load(Scenes.Alone);
         Play(599);
         Assert.False(World.Shown("endpanel"));
