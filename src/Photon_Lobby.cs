@@ -1,4 +1,3 @@
-using System;
 using Photon.Pun;
 using Photon.Realtime;
 using UnityEngine;
@@ -55,10 +54,10 @@ public class Photon_Lobby : MonoBehaviourPunCallbacks
     public override void OnJoinRandomFailed(short returnCode, string message)
     {
         Debug.Log("There are no Room available at this time. HopeFully, the room will be created");
-        CreateLobby();
+        CreateRoom();
     }
 
-    void CreateLobby()
+    void CreateRoom()
     {
        
         // When disconnected, nothing is created and no retry happens.
@@ -75,7 +74,7 @@ public class Photon_Lobby : MonoBehaviourPunCallbacks
                 
             };
             
-            TypedLobby mytypedLobby = new TypedLobby(String.Format($"{globalid}"), LobbyType.Default);
+            TypedLobby mytypedLobby = new TypedLobby(globalid.ToString(), LobbyType.Default);
             
             PhotonNetwork.CreateRoom("Room" + globalid, myRoomOptions, null);
         }
@@ -91,7 +90,7 @@ public class Photon_Lobby : MonoBehaviourPunCallbacks
     {
         Debug.Log("Failing to create a room. There may be already a room with the same name.");
         // Each failure, such as a name clash, retries with a fresh random number.
-        CreateLobby();
+        CreateRoom();
     }
 
     
