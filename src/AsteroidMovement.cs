@@ -19,10 +19,9 @@ public class AsteroidMovement : MonoBehaviour {
 
     void Start() {
         asteroid = GetComponent<Rigidbody>();
-        var rotnSpeed = rotationSpeed;
-        float xRotation = Random.Range(-rotnSpeed, rotnSpeed);
-        float yRotation = Random.Range(-rotnSpeed, rotnSpeed);
-        float zRotation = Random.Range(-rotnSpeed, rotnSpeed);
+        float xRotation = Random.Range(-rotationSpeed, rotationSpeed);
+        float yRotation = Random.Range(-rotationSpeed, rotationSpeed);
+        float zRotation = Random.Range(-rotationSpeed, rotationSpeed);
         // Each velocity axis falls within ±asteroidVelocity×10. With the default of 500 that is
         // ±5000 units per second, set once and not driven afterwards.
         float v1 = Random.Range(-asteroidVelocity, asteroidVelocity)*10;

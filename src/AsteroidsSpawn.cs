@@ -13,16 +13,15 @@ public class AsteroidsSpawn : MonoBehaviour {
     }
 
     public void SpawnAsteroid() {
-        var t = this.transform;
         float x1 = Random.Range(-spawnerRange, spawnerRange);
         float y1 = Random.Range(-spawnerRange, spawnerRange);
         float z1 = Random.Range(-spawnerRange, spawnerRange);
         Vector3 asteroidsPosition = new Vector3(x1, y1,z1);
         // The spawner moves itself to each spawn point, and the asteroid takes the spawner's
         // rotation.
-        t.position = asteroidsPosition;
+        transform.position = asteroidsPosition;
         // Next's upper bound is exclusive, so the index always falls inside models.
         int index = _rnd.Next(0, models.Length);
-        Instantiate(models[index], t.position, t.rotation);
+        Instantiate(models[index], transform.position, transform.rotation);
     }
 }

@@ -37,10 +37,9 @@ public class aliendeploy : MonoBehaviour
         }
         
         
-         // The same text is parsed three times, so all three give the same number.
-         AliensInBase += int.Parse(deploy);
+        AliensInBase += amount;
 
-        aliens.nbaliens -= int.Parse(deploy);
+        aliens.nbaliens -= amount;
         shipbasetext.GetComponent<Text>().text = "Aliens in base: " + AliensInBase;
 
         aliensinbase.GetComponent<Text>().text = "ALIENSIBASE: " + AliensInBase;
