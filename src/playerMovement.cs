@@ -82,17 +82,17 @@ public class playerMovement : MonoBehaviour
         {
             // Inside FixedUpdate, Time.deltaTime is the fixed step. With a 0.02 s step and full
             // input, 200 * 0.02 gives 4 degrees per step.
-            float h = turnspeed * Time.deltaTime * Input.GetAxis("Horizontal");
+            float yaw = turnspeed * Time.deltaTime * Input.GetAxis("Horizontal");
             float pitch = turnspeed * Time.deltaTime * Input.GetAxis("Pitch2");
             float roll = turnspeed * Time.deltaTime * Input.GetAxis("Roll2");
-            mvt.Rotate(pitch,h,roll);
+            mvt.Rotate(pitch,yaw,roll);
         }
         else
         {
-            float h2 = turnspeed * Time.deltaTime * Input.GetAxis("Horizontal");
+            float yaw = turnspeed * Time.deltaTime * Input.GetAxis("Horizontal");
             float pitch = turnspeed * Time.deltaTime * Input.GetAxis("Pitch1");
             float roll = turnspeed * Time.deltaTime * Input.GetAxis("Roll1");
-            mvt.Rotate(pitch,h2,roll);
+            mvt.Rotate(pitch,yaw,roll);
         }
     }
     
