@@ -29,7 +29,7 @@ public class MultiplayerTests
         Assert.True(Photon_Lobby.Multi);
         Assert.StartsWith("Room", PhotonNetwork.CurrentRoom.Name);
         Assert.Equal((1, 4, 2), (PhotonNetwork.CurrentRoom.PlayerCount, (int)PhotonNetwork.CurrentRoom.MaxPlayers, PhotonNetwork.Rooms.Count));
-        Assert.Equal(4, World.Scene);
+        Assert.Equal(Scenes.Multiplayer, World.Scene);
         Assert.Equal(1, PhotonPlayer.myNumberInRoom);
         Assert.Equal(GameSetUp.GS.spawnPoints[0].position, ship.transform.position);
         Assert.True(ship.GetComponent<PhotonView>().IsMine);
@@ -41,7 +41,7 @@ public class MultiplayerTests
     [Fact]
     public void The_lobby_joins_another_players_open_room_and_follows_its_master_into_the_game()
     {
-        var room = new Room("Room7", new RoomOptions { MaxPlayers = 4 }) { PlayerCount = 1, LoadedLevel = 4 };
+        var room = new Room("Room7", new RoomOptions { MaxPlayers = 4 }) { PlayerCount = 1, LoadedLevel = Scenes.Multiplayer };
         Menu(room);
         GameObject ship = PlayFromMenu();
 
@@ -139,7 +139,7 @@ public class MultiplayerTests
 
         Scenes.Click("PauseMenu", "LoadMenu");
         World.Frames(1);
-        Assert.Equal(0, World.Scene);
+        Assert.Equal(Scenes.Menu, World.Scene);
         Assert.False(PhotonNetwork.IsConnected || Photon_Lobby.Multi || PauseMenu.GameIsPaused);
         Assert.Empty(PhotonNetwork.Rooms);
         Assert.Equal(1f, Time.timeScale);
